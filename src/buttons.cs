@@ -30,6 +30,7 @@ public class buttons : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+		_instance = this;
 		if (!visible)
 		GetComponent<Image>().enabled = false;
 		
