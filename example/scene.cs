@@ -56,7 +56,7 @@ public class scene
 		buttons hold = hotspot("moving_hold", 0, -300, 100).GetComponent<buttons>();
 		hold.moving = true;
 		hold.holdAct = 1; // holdComplete(1) goes to level 9
-		buttons hidden = hotspot("moving_hidden", 0, -300, -100).GetComponent<buttons>();
+		buttons hidden = hotspot("moving_hidden", 0, 500, 250).GetComponent<buttons>();
 		hidden.moving = true;
 		hidden.holdID = 1; // chapter 1's first hidden object
 		movingMcs moving = make("moving_clips", game).AddComponent<movingMcs>();
