@@ -23,15 +23,23 @@ public static class Program
 		{
 			string[] ww = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (ww.Length == 0) { continue; }
-			if (ww[0] == "frames" && ww.Length == 2 && int.TryParse(ww[1], out int nn)) { for (int ii = 0; ii < nn; ii++) { engine.frame(frameTime); } }
-			else if (ww[0] == "mouse" && ww.Length == 3 && float.TryParse(ww[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float xx)
-				&& float.TryParse(ww[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float yy)) { engine.mouse(xx, yy); }
-			else if (ww[0] == "down") { engine.button(true); engine.frame(frameTime); }
-			else if (ww[0] == "up") { engine.button(false); engine.frame(frameTime); }
-			else if (ww[0] == "click" && (ww.Length == 3 || ww.Length == 4)) { Console.WriteLine(click(sc, ww[1], ww[2], ww.Length == 4 ? ww[3] : null)); }
-			else if (ww[0] == "show") { Console.Write(show()); }
-			else { Console.WriteLine("unknown command: " + line); }
+			// As Unity does, an error in a script is reported and the game goes on.
+			try { run(sc, ww, line); }
+			catch (Exception e) { Console.WriteLine("error: " + (e.InnerException ?? e).Message); }
 		}
+	}
+
+	// One command; an unknown one gets a line saying so.
+	static void run(scene sc, string[] ww, string line)
+	{
+		if (ww[0] == "frames" && ww.Length == 2 && int.TryParse(ww[1], out int nn)) { for (int ii = 0; ii < nn; ii++) { engine.frame(frameTime); } }
+		else if (ww[0] == "mouse" && ww.Length == 3 && float.TryParse(ww[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float xx)
+			&& float.TryParse(ww[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float yy)) { engine.mouse(xx, yy); }
+		else if (ww[0] == "down") { engine.button(true); engine.frame(frameTime); }
+		else if (ww[0] == "up") { engine.button(false); engine.frame(frameTime); }
+		else if (ww[0] == "click" && (ww.Length == 3 || ww.Length == 4)) { Console.WriteLine(click(sc, ww[1], ww[2], ww.Length == 4 ? ww[3] : null)); }
+		else if (ww[0] == "show") { Console.Write(show()); }
+		else { Console.WriteLine("unknown command: " + line); }
 	}
 
 	/// <summary>
