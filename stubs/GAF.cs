@@ -28,7 +28,6 @@ namespace GAF.Core
         uint frame = 1;
         bool playing = true;
         GAFWrapMode mode = GAFWrapMode.Loop;
-        Color color;
 
         public GAFSequence currentSequence
         {
@@ -65,9 +64,9 @@ namespace GAF.Core
             playing = true;
         }
 
+        // Nothing is drawn here, so a tint has nothing to colour.
         public void setColorAndOffset(Color colorMult, Vector4 offset)
         {
-            color = colorMult;
         }
 
         void Update()

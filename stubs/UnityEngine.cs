@@ -230,11 +230,10 @@ namespace UnityEngine
         public Color color = new Color(1, 1, 1);
     }
 
+    // Nothing is drawn here, so particles have nothing to show.
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     // No sound here: a sound that starts prints its object's name.
