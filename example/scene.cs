@@ -86,24 +86,28 @@ public class scene
 			tt.gameObject.SetActive(false);
 		}
 
-		// The scene's own table: the lift shows while uv_item_20 == 3.
-		pa.customObj = new[] { make("lift_up", game) };
-		pa.customItem = new[] { 20 };
-		pa.customValue = new[] { 3 };
+		// The scene's own table: the lift shows while uv_item_20 == 3, the cookie ticket while
+		// it is untaken.
+		pa.customObj = new[] { make("lift_up", game), named["item_49"] };
+		pa.customItem = new[] { 20, 49 };
+		pa.customValue = new[] { 3, 1 };
 
 		// Hub 3, the chapter menu.
 		drag carousel = make("carousel", pa.hubs[3]).AddComponent<drag>();
-		carousel.minX = -3000; // 7 chapters, 500 apart
+		// 7 chapters, 240 apart: nextChap(nb)'s nudge then lands nb chapters on.
+		carousel.slotSizeX = 240;
+		carousel.minX = -6 * 240;
 		carousel.maxX = 0;
 		carousel.boxx = many("chapter_", 7, carousel.gameObject);
 		foreach (GameObject go in carousel.boxx) { go.AddComponent<SpriteRenderer>(); }
 		carousel.txxBoxx = new GameObject[13];
 		carousel.txxBoxx[0] = make("chapter_info", pa.hubs[3]);
 		string[] txx = { "", "chapter_number", "chapter_name", "time_label", "accuracy_label", "hidden_label", "time", "accuracy", "hidden", "locked", "lock_icon", "play", "play_label" };
-		for (int ii = 1; ii < 13; ii++) { carousel.txxBoxx[ii] = text(txx[ii], carousel.txxBoxx[0]); }
+		for (int ii = 1; ii < 13; ii++) { carousel.txxBoxx[ii] = text(txx[ii], ii == 12 ? carousel.txxBoxx[11] : carousel.txxBoxx[0]); }
 		text("table", pa.hubs[3]).AddComponent<changeTxt>();
 		make("link", pa.hubs[3]).AddComponent<openUrl>().urlString = "https://example.org/";
-		fx(2, pa.hubs[3]);
+		// Hub 15, the chapter end: the coffee cans' flight brings the menu back.
+		fx(2, pa.hubs[15]);
 
 		// Hub 16, the chapter title; hub 17, the clock.
 		chapter title = make("title", pa.hubs[16]).AddComponent<chapter>();

@@ -825,8 +825,7 @@ public class buttons : MonoBehaviour
             {
 				// In story 1 the portal can't be taken before stade 4. State is forced to 0 so the
 				// pickup step is skipped.
-				if (progAll._instance.uv_story == 1)
-				if (progAll._instance.uv_storyStade <= 3)
+				if (progAll._instance.uv_story == 1 && progAll._instance.uv_storyStade <= 3)
 				{ // no portal before intro completion
                     progAll._instance.dialGo(281);
 					state = 0;

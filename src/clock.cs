@@ -90,11 +90,9 @@ public class clock : MonoBehaviour
 					coolingMin = 0.1f;
 					animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
 				}
-				// min resets to 0, not to min - 60, so off-grid starts lose minutes: story 5 goes
-				// from 01:58 to 02:00.
 				if (min >= 60)
 				{
-					min = 0;
+					min -= 60;
 					hour++;
 					
 					if (coolingHour <= 0)

@@ -42,7 +42,7 @@ public class progAll : MonoBehaviour
 	public int[] slotItem; // item held by each slot, 0 for none
 
 	public int movingMcNb;
-	public int[] movingMcOn = new int[10];
+	public int[] movingMcOn = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 }; // 1 free, as clearMoving leaves it
 	public float[] movingMcX = new float[10];
 	public float[] movingMcY = new float[10];
 	public float[] movingMcAct = new float[10];
@@ -90,6 +90,8 @@ public class progAll : MonoBehaviour
 		slotItem = new int[slots.Length];
 		camPos = Camera.main.transform.localPosition;
 		switchHub(3);
+		// The scene follows the item states from the first frame.
+		checkCustomState();
 	}
 
 	void Update()
@@ -163,7 +165,12 @@ public class progAll : MonoBehaviour
 			if (rangeSeen) { shootingRangeStade = 2; }
 			rangeSeen = !rangeSeen;
 		}
-		if (shootingRangeStade == 2) { shootingRangeTimer += Time.deltaTime; }
+		if (shootingRangeStade == 2)
+		{
+			shootingRangeTimer += Time.deltaTime;
+			// The panels' stay and delay tables stop at 40 s: the run ends there.
+			if (shootingRangeTimer >= 40) { shootingRangeStade = 3; }
+		}
 	}
 
 	public void switchHub(int nb)
@@ -300,7 +307,8 @@ public class progAll : MonoBehaviour
 			ii = System.Array.IndexOf(slotItem, 0);
 			if (ii >= 0) { slotItem[ii] = nb; slots[ii].SetActive(true); }
 		}
-		// The item's world object is taken.
+		// The item's world object is taken only once a slot holds it; with every slot full it stays.
+		if (System.Array.IndexOf(slotItem, nb) < 0) { return; }
 		foreach (takeItem tt in FindObjectsOfType<takeItem>()) { if (tt.itemNb == nb) { tt.deleteMe(); } }
 	}
 

@@ -83,20 +83,20 @@ public class shootinRangePanels : MonoBehaviour
 					timer*=1.6f;
 					
 					
-					// aa 0 means nothing picked, so panel 0 is never popped; after 99 random tries
-					// with every panel still up, none spawns this time.
-					aa=0;
+					// aa -1 means nothing picked; after 99 random tries with every panel still up,
+					// none spawns this time.
+					aa=-1;
 					ii=0;
 					while (ii<99){
 						bb=UnityEngine.Random.Range(0, boxxLength);
-						if (aa==0  && progAll._instance.shootPanelsTimer[bb]<=0){
+						if (aa==-1  && progAll._instance.shootPanelsTimer[bb]<=0){
 							aa=bb;
 							break;
 						}
 				 		ii++;
 					}
 					
-					if (aa!=0){
+					if (aa!=-1){
 						bb=(int)Mathf.Round(progAll._instance.shootingRangeTimer);
 						if (bb>=0 && bb<20){
 							progAll._instance.shootPanelsTimer[aa]=1.8f;

@@ -258,7 +258,10 @@ public class storyline : MonoBehaviour
 					}
 				}
 				if (stade==2){
-				
+					// Hotspots open again once dialogue 56 is closed.
+					if (progAll._instance.dialOn==0){
+						progAll._instance.act=1;
+					}
 				}
 				if (stade==3){
 					progAll._instance.act=0;

@@ -36,14 +36,18 @@ public class jobTests
 		pp.frames(10);
 		pp.up();
 		pp.frames(60);
-		Assert.Equal(-500, pp["carousel"].transform.localPosition.x, 0);
+		Assert.Equal(-240, pp["carousel"].transform.localPosition.x, 0);
 		Assert.Equal("Chapter - 2", pp.text("chapter_number"));
 		Assert.Equal("Headbangers", pp.text("chapter_name"));
 		Assert.True(pp["locked"].activeSelf);
-		Assert.False(pp["play"].activeSelf);
+		Assert.False(pp["play_label"].activeInHierarchy);
+		// The next-chapter button lands that many chapters on.
+		pp.click("carousel", "nextChap", 2);
+		pp.frames(120);
+		Assert.Equal("Chapter - 4", pp.text("chapter_number"));
 		pp.click("carousel", "chapterGo");
-		Assert.Equal(2, pp.pa.uv_story);
-		Assert.Equal(3, pp.pa.lvlChapter);
+		Assert.Equal(4, pp.pa.uv_story);
+		Assert.Equal(17, pp.pa.lvlChapter);
 		Assert.Equal(16, pp.pa.hub);
 	}
 
@@ -111,15 +115,6 @@ public class jobTests
 	public void sceneEffectsActOnTheGame()
 	{
 		play pp = new play();
-		// Coffee cans: past the top they drop back and bring the menu back to chapter 1.
-		pp.click("carousel", "nextChap", 5);
-		pp.frames(60);
-		Assert.True(pp["carousel"].transform.localPosition.x < -250);
-		pp.until(() => pp["fx_2_box"].transform.localPosition.y > 1500, 2100);
-		pp.frames(30);
-		Assert.True(pp["fx_2_box"].transform.localPosition.y < 1200);
-		Assert.Equal(0, pp["carousel"].transform.localPosition.x, 0);
-
 		pp.game();
 		// Lights: a burst of flashes with their sound.
 		pp.until(() => pp.pa.sfx[2].isPlaying, 600);
@@ -135,6 +130,10 @@ public class jobTests
 		Assert.Equal(1, pp.pa.pressed);
 		Assert.Equal(7, pp.pa.dialOn);
 		Assert.Equal(10, pp.pa.cursorTimer, 0);
+		// Coffee cans on the chapter end: past the top they drop back and bring the menu back.
+		pp.pa.switchHub(15);
+		pp.until(() => pp.pa.hub == 3, 2100);
+		Assert.True(pp["fx_2_box"].transform.localPosition.y < 1200);
 	}
 
 	[Fact]

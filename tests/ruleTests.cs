@@ -185,4 +185,85 @@ public class ruleTests
 		pp.until(() => !pp["cutscene_4"].activeSelf, 300);
 		Assert.Equal(0, pp.pa.cutscene);
 	}
+
+	[Fact]
+	public void clockCarriesMinutesPastTheHour()
+	{
+		play pp = new play();
+		pp.pa.chapterGo(5); // story 5's clock starts off the 5-minute grid
+		pp.until(() => pp.pa.hub == 9, 1200);
+		Assert.Equal("04", pp.text("clock_hours"));
+		Assert.Equal("03", pp.text("clock_minutes"));
+	}
+
+	[Fact]
+	public void rangePopsEveryPanelAndEndsAtFortySeconds()
+	{
+		play pp = new play();
+		pp.game();
+		pp.click("hotspot", "chgLvl", 50);
+		bool panel0 = false;
+		pp.until(() => { panel0 |= pp.sequence("panel_0") == "part_2"; return pp.pa.shootingRangeStade == 3; }, 2500);
+		Assert.True(panel0);
+		Assert.InRange(pp.pa.shootingRangeTimer, 40f, 40.1f);
+		int spawned = pp.pa.shootingRangeSpawned;
+		pp.frames(600);
+		Assert.Equal(spawned, pp.pa.shootingRangeSpawned);
+	}
+
+	[Fact]
+	public void storyTwoKeepsItsPortalAndItsMemoDropMovesOn()
+	{
+		play pp = new play();
+		pp.pa.chapterGo(2);
+		pp.until(() => pp.pa.hub == 9 && pp.pa.uv_storyStade == 3 && pp.pa.cursorTimer <= 0);
+		pp.click("item_2", "itemGo", 2);
+		Assert.Equal(2, pp.pa.slotItem[0]);
+		pp.click("hotspot", "chgLvl", 1);
+		pp.mouseOn("slot_0");
+		pp.down();
+		pp.mouseOn("drop_0");
+		pp.frames(2);
+		pp.up();
+		Assert.Equal(5, pp.pa.uv_storyStade);
+	}
+
+	[Fact]
+	public void storyFourHotspotsOpenOnceItsFirstDialogueCloses()
+	{
+		play pp = new play();
+		pp.pa.chapterGo(4);
+		pp.until(() => pp.pa.dialOn == 56 && pp.pa.cursorTimer <= 0);
+		pp.click("hotspot", "chgLvl", 18);
+		Assert.Equal(17, pp.pa.lvl);
+		pp.down();
+		pp.up();
+		pp.click("hotspot", "chgLvl", 18);
+		Assert.Equal(18, pp.pa.lvl);
+	}
+
+	[Fact]
+	public void worldObjectsFollowTheItemStates()
+	{
+		play pp = new play();
+		Assert.False(pp["lift_up"].activeSelf);
+		pp.game();
+		pp.click("item_49", "itemGo", 2);
+		Assert.False(pp["item_49"].activeSelf);
+		// With every slot full, a taken item stays in the world.
+		foreach (int nb in new[] { 3, 13, 14, 15, 17, 19 }) { pp.click("item_" + nb, "itemGo", 2); }
+		pp.click("item_31", "itemGo", 2);
+		Assert.DoesNotContain(31, pp.pa.slotItem);
+		Assert.Contains(Object.FindObjectsOfType<takeItem>(), tt => tt.itemNb == 31);
+	}
+
+	[Fact]
+	public void movingClipsStayIdleWhereNoHotspotRegistered()
+	{
+		play pp = new play();
+		pp.click("carousel", "chapterGo");
+		pp.until(() => pp.pa.hub == 9);
+		pp.frames(1);
+		Assert.Equal("part_1", pp.sequence("moving_clip_9"));
+	}
 }
