@@ -85,8 +85,9 @@ public class drag : MonoBehaviour
         }
         else
         {
-            // Coasting decay applied each frame. At 60 fps the factor is about 0.95.
-            speedX *= 57 * Time.deltaTime;
+            // Coasting decay of 0.95 per 1/60 s, raised to the frame's length so any frame rate
+            // slows the same.
+            speedX *= Mathf.Pow(0.95f, 60 * Time.deltaTime);
             pressedTimer = 0;
         }
 

@@ -97,6 +97,8 @@ public class storyline : MonoBehaviour
             
 				if (stade==2 && timer>=4f){ //the house
 					storyGo(2, 3);
+					// The mirror follows at once, so the sync keeps 500 and the fly-in fires now.
+					stade=3;
 					timer=500f;
 				}
             

@@ -212,11 +212,27 @@ public class ruleTests
 	}
 
 	[Fact]
+	public void carouselCoastsToAStopAtThirtyFramesASecond()
+	{
+		play pp = new play();
+		engine.mouse(900, 360);
+		engine.button(true);
+		for (int ii = 1; ii <= 20; ii++) { engine.mouse(900 - 10 * ii, 360); engine.frame(1f / 30); }
+		// Let go while still moving, so the carousel coasts.
+		engine.button(false);
+		for (int ii = 0; ii < 90; ii++) { engine.frame(1f / 30); }
+		Assert.Equal(-240, pp["carousel"].transform.localPosition.x, 0);
+	}
+
+	[Fact]
 	public void storyTwoKeepsItsPortalAndItsMemoDropMovesOn()
 	{
 		play pp = new play();
 		pp.pa.chapterGo(2);
-		pp.until(() => pp.pa.hub == 9 && pp.pa.uv_storyStade == 3 && pp.pa.cursorTimer <= 0);
+		// The house's fly-in comes with stade 3, not 2 s later.
+		pp.until(() => pp.pa.uv_storyStade == 3);
+		Assert.True(pp.pa.sfx[27].isPlaying);
+		pp.until(() => pp.pa.hub == 9 && pp.pa.cursorTimer <= 0);
 		pp.click("item_2", "itemGo", 2);
 		Assert.Equal(2, pp.pa.slotItem[0]);
 		pp.click("hotspot", "chgLvl", 1);
