@@ -25,8 +25,8 @@ public class storyline : MonoBehaviour
     void Update()
     {
 		if (progAll._instance.pausedd==1){
-			// Any stage change, including one made by other code, restarts timer at 0 on the next
-			// frame.
+			// Any stage change not yet mirrored here, including one made by other code, restarts
+			// timer at 0 on the next frame.
 			if (story != progAll._instance.uv_story || stade != progAll._instance.uv_storyStade){
 				story =progAll._instance.uv_story;
 				stade=progAll._instance.uv_storyStade;
