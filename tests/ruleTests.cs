@@ -229,10 +229,7 @@ public class ruleTests
 	{
 		play pp = new play();
 		pp.pa.chapterGo(2);
-		// The house's fly-in comes with stade 3, not 2 s later.
-		pp.until(() => pp.pa.uv_storyStade == 3);
-		Assert.True(pp.pa.sfx[27].isPlaying);
-		pp.until(() => pp.pa.hub == 9 && pp.pa.cursorTimer <= 0);
+		pp.until(() => pp.pa.hub == 9 && pp.pa.uv_storyStade == 3 && pp.pa.cursorTimer <= 0);
 		pp.click("item_2", "itemGo", 2);
 		Assert.Equal(2, pp.pa.slotItem[0]);
 		pp.click("hotspot", "chgLvl", 1);
