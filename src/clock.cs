@@ -64,8 +64,8 @@ public class clock : MonoBehaviour
 			// step.
 			multi = ((hourReach - hour) * 60 + (minReach - min)) * 1;
 			
-			animPanel_1.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
-			animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
+			animPanel_1.GetComponent<GAFBakedMovieClip>().gotoAndPlay(1);
+			animPanel_2.GetComponent<GAFBakedMovieClip>().gotoAndPlay(1);
 		}
 		
 		aa = 1;
@@ -88,7 +88,7 @@ public class clock : MonoBehaviour
 				{
 					// Limits restarts of the minute panel animation to one per 0.1 s.
 					coolingMin = 0.1f;
-					animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
+					animPanel_2.GetComponent<GAFBakedMovieClip>().gotoAndPlay(1);
 				}
 				if (min >= 60)
 				{
@@ -98,7 +98,7 @@ public class clock : MonoBehaviour
 					if (coolingHour <= 0)
 					{
 						coolingHour = 0.1f;
-						animPanel_1.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
+						animPanel_1.GetComponent<GAFBakedMovieClip>().gotoAndPlay(1);
 					}
 				}
 				
@@ -134,6 +134,6 @@ public class clock : MonoBehaviour
 	public void shake()
 	{
 		this.gameObject.transform.localPosition =
-			(Vector2)new Vector2(UnityEngine.Random.Range(0.0f, 1.0f), UnityEngine.Random.Range(-4.0f, 4f));
+			new Vector2(UnityEngine.Random.Range(0.0f, 1.0f), UnityEngine.Random.Range(-4.0f, 4f));
 	}
 }

@@ -133,7 +133,7 @@ public class drag : MonoBehaviour
             // 20% of the gap each frame.
             if(slotX * -1 == ii) { aa = 0; }
 
-            boxxOpacity[ii] += (((byte)aa - boxxOpacity[ii]) * 0.2f);
+            boxxOpacity[ii] += ((aa - boxxOpacity[ii]) * 0.2f);
             boxx[ii].GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, (byte)boxxOpacity[ii]);
 
             ii++;

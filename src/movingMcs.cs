@@ -125,16 +125,16 @@ public class movingMcs : MonoBehaviour {
 		if (baked) {
 			gaf[nb].GetComponent<GAF.Core.GAFBakedMovieClip>().setSequence(seq, playAuto);
 			if (loop == false){
-				gaf[nb].GetComponent<GAF.Core.GAFBakedMovieClip>().setAnimationWrapMode(global::GAFInternal.Core.GAFWrapMode.Once);
+				gaf[nb].GetComponent<GAF.Core.GAFBakedMovieClip>().setAnimationWrapMode(GAFInternal.Core.GAFWrapMode.Once);
 			} else {
-				gaf[nb].GetComponent<GAF.Core.GAFBakedMovieClip>().setAnimationWrapMode(global::GAFInternal.Core.GAFWrapMode.Loop);
+				gaf[nb].GetComponent<GAF.Core.GAFBakedMovieClip>().setAnimationWrapMode(GAFInternal.Core.GAFWrapMode.Loop);
 			}
 		} else {
 			gaf[nb].GetComponent<GAF.Core.GAFMovieClip>().setSequence(seq, playAuto);
 			if (loop == false){
-				gaf[nb].GetComponent<GAF.Core.GAFMovieClip>().setAnimationWrapMode(global::GAFInternal.Core.GAFWrapMode.Once);
+				gaf[nb].GetComponent<GAF.Core.GAFMovieClip>().setAnimationWrapMode(GAFInternal.Core.GAFWrapMode.Once);
 			} else {
-				gaf[nb].GetComponent<GAF.Core.GAFMovieClip>().setAnimationWrapMode(global::GAFInternal.Core.GAFWrapMode.Loop);
+				gaf[nb].GetComponent<GAF.Core.GAFMovieClip>().setAnimationWrapMode(GAFInternal.Core.GAFWrapMode.Loop);
 			}
 		}
 	}
