@@ -167,8 +167,8 @@ public class drag : MonoBehaviour
             if (chapter == 6 && progAll._instance.uv_chapterUnlock_6 == 2) { aa = 2; }
             if (chapter == 7 && progAll._instance.uv_chapterUnlock_7 == 2) { aa = 2; }
 
-            txxBoxx[1].GetComponent<Text>().text = string.Empty + progAll._instance.tx(2, 2, 1) + " - " + chapter;
-            txxBoxx[2].GetComponent<Text>().text = string.Empty + progAll._instance.tx(chapter, 2, 5);
+            txxBoxx[1].GetComponent<Text>().text = progAll._instance.tx(2, 2, 1) + " - " + chapter;
+            txxBoxx[2].GetComponent<Text>().text = progAll._instance.tx(chapter, 2, 5);
 
             if (aa == 1)
             {
@@ -176,7 +176,7 @@ public class drag : MonoBehaviour
                 txxBoxx[7].SetActive(false); txxBoxx[8].SetActive(false); txxBoxx[9].SetActive(true); txxBoxx[10].SetActive(true);
                 txxBoxx[11].SetActive(false);
 
-                txxBoxx[9].GetComponent<Text>().text = string.Empty + progAll._instance.tx(8, 2, 1);
+                txxBoxx[9].GetComponent<Text>().text = progAll._instance.tx(8, 2, 1);
             }
             else
             {
@@ -184,11 +184,11 @@ public class drag : MonoBehaviour
                 txxBoxx[7].SetActive(true); txxBoxx[8].SetActive(true); txxBoxx[9].SetActive(false); txxBoxx[10].SetActive(false);
                 txxBoxx[11].SetActive(true);
 
-                txxBoxx[12].GetComponent<Text>().text = string.Empty + progAll._instance.tx(9, 2, 1);
+                txxBoxx[12].GetComponent<Text>().text = progAll._instance.tx(9, 2, 1);
 
-                txxBoxx[3].GetComponent<Text>().text = string.Empty + progAll._instance.tx(6, 2, 1);
-                txxBoxx[4].GetComponent<Text>().text = string.Empty + progAll._instance.tx(7, 2, 1);
-                txxBoxx[5].GetComponent<Text>().text = string.Empty + progAll._instance.tx(5, 2, 1);
+                txxBoxx[3].GetComponent<Text>().text = progAll._instance.tx(6, 2, 1);
+                txxBoxx[4].GetComponent<Text>().text = progAll._instance.tx(7, 2, 1);
+                txxBoxx[5].GetComponent<Text>().text = progAll._instance.tx(5, 2, 1);
                 if (chapter == 1) { aa = progAll._instance.uv_chapTimer_1; }
                 if (chapter == 2) { aa = progAll._instance.uv_chapTimer_2; }
                 if (chapter == 3) { aa = progAll._instance.uv_chapTimer_3; }
@@ -205,12 +205,12 @@ public class drag : MonoBehaviour
                 if (chapter == 6) { bb = progAll._instance.uv_chapAccuracy_6; }
                 if (chapter == 7) { bb = progAll._instance.uv_chapAccuracy_7; }
 
-                txxBoxx[6].GetComponent<Text>().text = string.Empty + progAll._instance.timerSeqGo(aa, 1);
+                txxBoxx[6].GetComponent<Text>().text = progAll._instance.timerSeqGo(aa, 1);
                 // Only odd chapters show an accuracy percentage. The others show a bracketed text
                 // instead.
                 if (chapter == 1 || chapter == 3 || chapter == 5 || chapter == 7)
                 {
-                    txxBoxx[7].GetComponent<Text>().text = string.Empty + bb + "%";
+                    txxBoxx[7].GetComponent<Text>().text = bb + "%";
                 }
                 else
                 {

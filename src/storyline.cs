@@ -111,10 +111,10 @@ public class storyline : MonoBehaviour
 					progAll._instance.gafGo(12, "part_1");
 					progAll._instance.gafGo(12, "part_2");
 				}
-				if (stade==5 && progAll._instance.dialOn==17f){
+				if (stade==5 && progAll._instance.dialOn==17){
 					storyGo(2, 6);
 				}
-				if (stade==6 && progAll._instance.dialOn==0f){
+				if (stade==6 && progAll._instance.dialOn==0){
 					progAll._instance.gafGo(11, "part_3");
 					storyGo(2, 7);
 				}
@@ -888,7 +888,7 @@ public class storyline : MonoBehaviour
 			}
 			
 			//mrks
-			obTxx.GetComponent<Text>().text=(string.Empty+ee);
+			obTxx.GetComponent<Text>().text=ee;
 			
 		
 		}//paused
