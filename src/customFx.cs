@@ -24,7 +24,7 @@ public class customFx : MonoBehaviour
         
     }
 
-    void onEnebale()
+    void OnEnable()
     {
         
     }
