@@ -901,10 +901,10 @@ public class storyline : MonoBehaviour
 	/// Writes only progAll; later checks in this frame still see the old stade, and the next
 	/// frame's sync resets timer to 0.
 	/// </summary>
-	private void storyGo(int nb1, int nb2, float nb3=0){
-		progAll._instance.uv_story=nb1;
-		progAll._instance.uv_storyStade=nb2;
-		timer=nb3;
+	private void storyGo(int storyNb, int stadeNb, float timerSt=0){
+		progAll._instance.uv_story=storyNb;
+		progAll._instance.uv_storyStade=stadeNb;
+		timer=timerSt;
 	}
     
 }
