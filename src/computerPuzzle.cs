@@ -95,9 +95,9 @@ public class computerPuzzle : MonoBehaviour
 		{
 			progAll._instance.sfxGo(64, 1, false, 0); 
 			aa = 2;
-			             // As (position_1, position_2), moves are refused from (3,1) for nb 1,
-			             // (1,1) for nb 3 and (2,2) for nb 4.
-			             if (position_1 == 3) { if (position_2 == 1) { aa = 1; } }
+			// As (position_1, position_2), moves are refused from (3,1) for nb 1,
+			// (1,1) for nb 3 and (2,2) for nb 4.
+			if (position_1 == 3) { if (position_2 == 1) { aa = 1; } }
 			if (position_1 > 1) { if (aa == 2) { position_1--; } }
 		}
 		if (nb == 2) 
