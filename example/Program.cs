@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-	const float frameTime = 1f / 60;
+	public const float frameTime = 1f / 60;
 
 	public static void Main()
 	{

@@ -38,17 +38,17 @@ public class scene
 		foreach (GameObject go in pa.interrBoxx) { go.SetActive(false); }
 		pa.interrBoxx[62].SetActive(true); // the carousel's hint, until the first swipe
 		pa.slots = new GameObject[6];
-		for (int ii = 0; ii < 6; ii++) { pa.slots[ii] = make("slot_" + ii, game, -450 + 150 * ii, -300); pa.slots[ii].SetActive(false); }
+		for (int ii = 0; ii < pa.slots.Length; ii++) { pa.slots[ii] = make("slot_" + ii, game, -450 + 150 * ii, -300); pa.slots[ii].SetActive(false); }
 		pa.dialBox = text("dialogue", null);
 		pa.dialBox.SetActive(false);
 		pa.infoBox = text("info", null);
 		pa.infoBox.SetActive(false);
 		pa.cutscenes = new GameObject[6];
-		for (int ii = 1; ii <= 5; ii++) { pa.cutscenes[ii] = make("cutscene_" + ii); pa.cutscenes[ii].AddComponent<GAFBakedMovieClip>(); pa.cutscenes[ii].SetActive(false); }
+		for (int ii = 1; ii < pa.cutscenes.Length; ii++) { pa.cutscenes[ii] = make("cutscene_" + ii); pa.cutscenes[ii].AddComponent<GAFBakedMovieClip>(); pa.cutscenes[ii].SetActive(false); }
 		pa.sfx = new AudioSource[139];
-		for (int ii = 0; ii < 139; ii++) { pa.sfx[ii] = make("" + ii).AddComponent<AudioSource>(); }
+		for (int ii = 0; ii < pa.sfx.Length; ii++) { pa.sfx[ii] = make("" + ii).AddComponent<AudioSource>(); }
 		pa.muz = new AudioSource[12];
-		for (int ii = 1; ii < 12; ii++) { pa.muz[ii] = make("music " + ii).AddComponent<AudioSource>(); }
+		for (int ii = 1; ii < pa.muz.Length; ii++) { pa.muz[ii] = make("music " + ii).AddComponent<AudioSource>(); }
 
 		// Hotspots register their moving clips before movingMcs reads them, in the same frame.
 		hotspot("hotspot", 0);
@@ -69,14 +69,14 @@ public class scene
 		foreach (GameObject go in cp.items) { go.SetActive(false); }
 		cp.boxx = many("tv_", 2, pa.cursor);
 		cp.dropTargets = new GameObject[16];
-		for (int ii = 0; ii < 16; ii++)
+		for (int ii = 0; ii < cp.dropTargets.Length; ii++)
 		{
 			cp.dropTargets[ii] = make("drop_" + ii, pa.lvls[dropLvls[ii]], 300, 100);
 			cp.dropTargets[ii].AddComponent<GAFBakedMovieClip>();
 		}
 
 		pa.transitionFx = new GameObject[4];
-		for (int ii = 1; ii <= 3; ii++)
+		for (int ii = 1; ii < pa.transitionFx.Length; ii++)
 		{
 			transitions tt = make("transition_" + ii).AddComponent<transitions>();
 			tt.type = ii;
@@ -96,14 +96,14 @@ public class scene
 		drag carousel = make("carousel", pa.hubs[3]).AddComponent<drag>();
 		// 7 chapters, 240 apart: nextChap(nb)'s nudge then lands nb chapters on.
 		carousel.slotSizeX = 240;
-		carousel.minX = -6 * 240;
+		carousel.minX = -6 * carousel.slotSizeX;
 		carousel.maxX = 0;
 		carousel.boxx = many("chapter_", 7, carousel.gameObject);
 		foreach (GameObject go in carousel.boxx) { go.AddComponent<SpriteRenderer>(); }
 		carousel.txxBoxx = new GameObject[13];
 		carousel.txxBoxx[0] = make("chapter_info", pa.hubs[3]);
 		string[] txx = { "", "chapter_number", "chapter_name", "time_label", "accuracy_label", "hidden_label", "time", "accuracy", "hidden", "locked", "lock_icon", "play", "play_label" };
-		for (int ii = 1; ii < 13; ii++) { carousel.txxBoxx[ii] = text(txx[ii], ii == 12 ? carousel.txxBoxx[11] : carousel.txxBoxx[0]); }
+		for (int ii = 1; ii < txx.Length; ii++) { carousel.txxBoxx[ii] = text(txx[ii], ii == 12 ? carousel.txxBoxx[11] : carousel.txxBoxx[0]); }
 		text("table", pa.hubs[3]).AddComponent<changeTxt>();
 		make("link", pa.hubs[3]).AddComponent<openUrl>().urlString = "https://example.org/";
 		// Hub 15, the chapter end: the coffee cans' flight brings the menu back.
@@ -133,7 +133,7 @@ public class scene
 		range.lvl = 50;
 		range.gameObject.AddComponent<customFx>(); // what a hit panel reports to
 		range.boxx = many("panel_", 6, range.gameObject);
-		for (int ii = 0; ii < 6; ii++)
+		for (int ii = 0; ii < range.boxx.Length; ii++)
 		{
 			range.boxx[ii].transform.localPosition = new Vector3(ii * 100, 0, 0);
 			range.boxx[ii].AddComponent<GAFMovieClip>().partLength = 15; // retract ends on frame 45

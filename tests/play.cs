@@ -17,15 +17,15 @@ public class play
 	public play()
 	{
 		UnityEngine.Random.InitState(7);
-		engine.frame(1f / 60);
+		engine.frame(Program.frameTime);
 	}
 
-	public void frames(int nb) { for (int ii = 0; ii < nb; ii++) { engine.frame(1f / 60); } }
+	public void frames(int nb) { for (int ii = 0; ii < nb; ii++) { engine.frame(Program.frameTime); } }
 
 	// Frames until test holds, failing past max.
 	public void until(Func<bool> test, int max = 3000)
 	{
-		for (int ii = 0; ii < max && !test(); ii++) { engine.frame(1f / 60); }
+		for (int ii = 0; ii < max && !test(); ii++) { engine.frame(Program.frameTime); }
 		Assert.True(test());
 	}
 
@@ -34,8 +34,8 @@ public class play
 		Assert.StartsWith("clicked", Program.click(sc, name, method, arg?.ToString()));
 	}
 
-	public void down() { engine.button(true); engine.frame(1f / 60); }
-	public void up() { engine.button(false); engine.frame(1f / 60); }
+	public void down() { engine.button(true); engine.frame(Program.frameTime); }
+	public void up() { engine.button(false); engine.frame(Program.frameTime); }
 
 	// The mouse over an object, in screen pixels.
 	public void mouseOn(string name)
